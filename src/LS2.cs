@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LS2 : MonoBehaviour {
+
+	public bool anothercheck;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class LS_Script : MonoBehaviour {
+
+	public bool anothercheck;
+}
