@@ -64,6 +64,7 @@ public class TimerScript : MonoBehaviour {
 		TimerStop = true;
 		Time.timeScale = 0.0001f;
 		TimerShow = "TIME OVER";
+		Timer.text = TimerShow;
 		
 	}
 	

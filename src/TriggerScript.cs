@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Finish trigger: plays the finish animation, completes the level unless it has already failed,
-/// and advances the saved progress.
+/// Finish trigger: plays the finish animation and, unless the level has already failed, completes
+/// it and advances the saved progress.
 /// </summary>
 public class TriggerScript : MonoBehaviour {
 	
@@ -29,6 +29,9 @@ public class TriggerScript : MonoBehaviour {
 			}
 		   
 			Timer.SetActive(false);
+			// A failed level advances no progress.
+			if(controller.GetComponent<GamePausing>().Failed)
+				return;
 			
 			// Read without a default, so this is 0 if the key was never written; the main menu
 			// writes it on start.
