@@ -29,7 +29,6 @@ public class TriggerScript : MonoBehaviour {
 			}
 		   
 			Timer.SetActive(false);
-			// A failed level advances no progress.
 			if(controller.GetComponent<GamePausing>().Failed)
 				return;
 			
