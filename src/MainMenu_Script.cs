@@ -119,11 +119,11 @@ public class MainMenu_Script : MonoBehaviour
         // Reloading the current scene resets the panels and runs Awake and Start again.
         Application.LoadLevel(Application.loadedLevel);
     }
-    public void LoadScenes(int LevelName)
+    public void LoadScenes(int LevelNumber)
     {
         GameObject.Find("Selection").GetComponent<AudioSource>().Play();
         // Values outside 1 to 18 match no case, so nothing loads.
-        switch (LevelName)
+        switch (LevelNumber)
         {
             case 1:
                 Application.LoadLevel("Level_1");
